@@ -19,6 +19,6 @@ public class AutoStart : MonoBehaviour
     {
         // WaitForSeconds uses scaled time, so a timeScale of 0 holds this scene indefinitely.
         yield return new WaitForSeconds(endtimer);
-        SceneManager.LoadScene("Credits");
+        SceneManager.LoadScene("credits");
     }
 }

@@ -57,7 +57,6 @@ public class MenuScript : MonoBehaviour
     }
     public void Options()
     {
-        // Scene names are case-sensitive; this loads "credits", while AutoStart loads "Credits".
         SceneManager.LoadScene("credits");
 
     }

@@ -37,13 +37,11 @@ public class Pause : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// Does not clear Paused, so the next Escape after this pauses nothing and only hides the menu.
-    /// </summary>
     public void Resume()
     {
         Time.timeScale = 1;
         Canvas.gameObject.SetActive(false);
         Cursor.visible = false;
+        Paused = false;
     }
 }
