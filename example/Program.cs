@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 const string Help = """
     commands:
       axis Horizontal|Vertical VALUE   hold an axis (-1 to 1; 0 lets go)
-      mouse X Y                        move the mouse (screen 800 x 600; 400 500 aims ahead of the start point)
+      mouse X Y                        move the mouse (the screen is 800 x 600)
       release Fire1|Fire2|Fire3        release a button
       press escape                     press a key
       click METHOD                     click a button: StartLevel, Options, ExitPress, NoPress, ExitGame, doquit, SkipLevel, MainMenu, Resume
@@ -67,11 +67,15 @@ static string Status()
     var manager = GameManager.instance;
     var patientBar = Object.FindObjectsOfType<PatientenBar>().FirstOrDefault();
     var alarmBar = Object.FindObjectsOfType<TrasmitterBar>().FirstOrDefault();
+    var camera = Camera.main;
+    var targets = Object.FindObjectsOfType<MonoBehaviour>().Where(b => b is Patient or Arzt or BeaconScript)
+        .Select(b => (b.gameObject.name, at: camera.WorldToScreenPoint(b.transform.position))).Select(t => $"{t.name} {t.at.x:F0} {t.at.y:F0}");
     var sounds = Object.FindObjectsOfType<AudioSource>().Where(a => a.timesPlayed > 0).Select(a => $"{a.gameObject.name} x{a.timesPlayed}");
     return $"{SceneManager.activeScene} | timeScale {Time.timeScale} | cursor {(Cursor.visible ? "shown" : "hidden")}"
         + (player == null ? "" : $" | player {player.transform.position} facing {player.transform.forward}")
         + (manager == null ? "" : $" | strength {manager.infectionPower:F2} | alarm {manager.beaconamount:F2} from {manager.activebeacons} beacons"
             + $" | converted {manager.patientenkonvertiert}/{manager.maxpatienten} | speed {manager.moveSpeed}")
         + (patientBar == null ? "" : $" | bars {patientBar.blut.fillAmount:F2} {alarmBar.transmitting.fillAmount:F2}")
-        + $" | sounds: {string.Join(", ", sounds)}";
+        + $" | sounds: {string.Join(", ", sounds)}"
+        + (camera == null ? "" : $" | mouse over: {string.Join(", ", targets)}");
 }

@@ -71,6 +71,14 @@ namespace UnityEngine
             float scale = MathF.Tan(FieldOfView * MathF.PI / 360) / (Height / 2);
             return new Ray(transform.position, transform.rotation * new Vector3((position.x - Width / 2) * scale, (position.y - Height / 2) * scale, 1));
         }
+
+        /// <summary>Screen pixels, and in z the distance in front of the camera.</summary>
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            float scale = MathF.Tan(FieldOfView * MathF.PI / 360) / (Height / 2);
+            var local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            return new Vector3(Width / 2 + local.x / local.z / scale, Height / 2 + local.y / local.z / scale, local.z);
+        }
     }
 
     public class Canvas : Behaviour { }

@@ -45,6 +45,7 @@ namespace UnityEngine
         }
 
         public static Quaternion identity => new(0, 0, 0, 1);
+        public static Quaternion Inverse(Quaternion rotation) => new(-rotation.x, -rotation.y, -rotation.z, rotation.w);
 
         /// <summary>Faces along forward with world up kept up: a turn about y, then a tilt about x.</summary>
         public static Quaternion LookRotation(Vector3 forward)

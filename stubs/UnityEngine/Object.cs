@@ -13,7 +13,7 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void Destroy(Object obj) => Engine.doomed.Add(obj);
 
-        public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
 
         /// <summary>The components of type T on active objects.</summary>
         public static T[] FindObjectsOfType<T>() =>
