@@ -61,23 +61,22 @@ namespace UnityEngine
     /// <summary>A perspective camera on a screen of 800 by 600 pixels.</summary>
     public class Camera : Behaviour
     {
-        const float Width = 800, Height = 600, FieldOfView = 60;
+        const float Width = 800, Height = 600;
+
+        // A pixel's size at a distance of 1, for a vertical field of view of 60 degrees.
+        static readonly float pixel = MathF.Tan(60 * MathF.PI / 360) / (Height / 2);
 
         /// <summary>The active camera tagged MainCamera.</summary>
         public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.tag == "MainCamera");
 
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            float scale = MathF.Tan(FieldOfView * MathF.PI / 360) / (Height / 2);
-            return new Ray(transform.position, transform.rotation * new Vector3((position.x - Width / 2) * scale, (position.y - Height / 2) * scale, 1));
-        }
+        public Ray ScreenPointToRay(Vector3 position) =>
+            new(transform.position, transform.rotation * new Vector3((position.x - Width / 2) * pixel, (position.y - Height / 2) * pixel, 1));
 
         /// <summary>Screen pixels, and in z the distance in front of the camera.</summary>
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
-            float scale = MathF.Tan(FieldOfView * MathF.PI / 360) / (Height / 2);
             var local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-            return new Vector3(Width / 2 + local.x / local.z / scale, Height / 2 + local.y / local.z / scale, local.z);
+            return new Vector3(Width / 2 + local.x / local.z / pixel, Height / 2 + local.y / local.z / pixel, local.z);
         }
     }
 
