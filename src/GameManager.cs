@@ -55,13 +55,15 @@ public class GameManager : MonoBehaviour
         }
         else if (instance != this)
         {
-            // A second manager from a reloaded scene removes itself, but the lines below still run
-            // on it before it is destroyed.
+            // A second manager from a newly loaded scene removes itself; the lines below reset the
+            // kept manager for the new level before its patients and beacons register.
             Destroy(gameObject);
         }
-        infectionPower = 1;
-        beaconamount = 0F;
-        activebeacons = 0;
+        instance.infectionPower = 1;
+        instance.beaconamount = 0F;
+        instance.activebeacons = 0;
+        instance.maxpatienten = 0;
+        instance.patienten = 0;
     }
 
     // Start is called before the first frame update

@@ -91,5 +91,6 @@ public class PlayTests : GameTest
         Frames(2);
         Assert.Equal("lvl_02", Scene);
         Assert.Same(manager, One<GameManager>());
+        Assert.Equal((0, 3), (manager.patientenkonvertiert, manager.maxpatienten));
     }
 }
