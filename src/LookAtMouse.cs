@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LookAtMouse : MonoBehaviour
 {
-    public Quaternion looook;
+    public Quaternion lookRotation;
 
     void FixedUpdate()
     {
@@ -26,9 +26,9 @@ public class LookAtMouse : MonoBehaviour
 
             // Determine the target rotation.  This is the rotation if the transform looks at the target point.
             Quaternion targetRotation = Quaternion.LookRotation(targetPoint - transform.position);
-            looook = targetRotation;
+            lookRotation = targetRotation;
             // Shared through the manager so other scripts can read the current aim rotation.
-            GameManager.instance.LOOK = looook;
+            GameManager.instance.LOOK = lookRotation;
             // Smoothly rotate towards the target point.
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, GameManager.instance.dehbewegung * Time.deltaTime);
             }
