@@ -9,7 +9,7 @@ public class InfectedScript : MonoBehaviour
 {
 
     public float infectedMovementSpeed;
-    public float infectedRoationSpeed;
+    public float infectedRotationSpeed;
     public GameObject followObject;
     public float distanceToPlayer;
     public GameObject Player;
@@ -23,7 +23,7 @@ public class InfectedScript : MonoBehaviour
         Player = GameObject.Find("Player");
 
         infectedMovementSpeed = 4;
-        infectedRoationSpeed = 3;
+        infectedRotationSpeed = 3;
 
         // Expects the infected look to be the first child; it stays hidden until conversion.
         zombiePlane = (gameObject.transform.GetChild(0)).gameObject;
@@ -44,7 +44,7 @@ public class InfectedScript : MonoBehaviour
     //Moving 
     if(followObject !=null && distanceToPlayer >= 5)
         {
-            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(followObject.transform.position - transform.position), infectedRoationSpeed * Time.deltaTime);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(followObject.transform.position - transform.position), infectedRotationSpeed * Time.deltaTime);
             transform.position = transform.position + transform.forward * infectedMovementSpeed * Time.deltaTime;
         }
 
