@@ -72,8 +72,6 @@ public class GameManager : MonoBehaviour
         maxap = 100f;
         curap = maxap;
 
-        aktuelleslvl = aktuelleslvl;
-
         // Patients count themselves in their own Start, so this may see only those that started
         // before this manager.
         maxpatienten = patienten;
