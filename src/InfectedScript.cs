@@ -26,7 +26,7 @@ public class InfectedScript : MonoBehaviour
         infectedRotationSpeed = 3;
 
         // Expects the infected look to be the first child; it stays hidden until conversion.
-        zombiePlane = (gameObject.transform.GetChild(0)).gameObject;
+        zombiePlane = gameObject.transform.GetChild(0).gameObject;
         zombiePlane.SetActive(false);
 
 

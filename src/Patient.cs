@@ -30,7 +30,7 @@ public class Patient : MonoBehaviour
         Player = GameObject.Find("Player");
 
         // Expects the audio plane to be the second child and to carry an AudioSource.
-        patientPlane = (gameObject.transform.GetChild(1)).gameObject;
+        patientPlane = gameObject.transform.GetChild(1).gameObject;
         patientAudio = patientPlane.GetComponent<AudioSource>();
     }
 
